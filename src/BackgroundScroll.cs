@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class BackgroundScroll : MonoBehaviour
+{
+    [Range(-1f, 1f)]
+    public float scrollSpeed = 5f;
+    private Renderer quadRenderer;
+    private float offset;
+    private Material mat;
+
+    // Start is called before the first frame update
+    // Start is called just before any of the Update methods is called the first time.
+    private void Start()
+    {
+        quadRenderer = GetComponent<Renderer>();
+        mat = GetComponent<Renderer>().material;
+    }
+
+    // Update is called once per frame
+    private void Update()
+    {
+        // The offset keeps growing without wrapping; a wrapping texture repeats each whole unit,
+        // so the scroll looks endless.
+        offset += (Time.deltaTime * scrollSpeed) / 1f;
+        mat.SetTextureOffset("_MainTex", new Vector2(0, offset));
+    }
+}

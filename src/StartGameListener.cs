@@ -1,0 +1,43 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class StartGameListener : MonoBehaviour
+{
+    public float fadeSpeed = 10f;
+    private bool fadeOut;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (Input.anyKeyDown)
+        {
+            Debug.Log("A key was pressed");
+            fadeOut = true;
+        }
+
+        // Once set, the fade continues each frame, even without further key presses.
+        if (fadeOut)
+        {
+            Color fullAlpha = GetComponent<SpriteRenderer>().color;
+            // With fadeSpeed 10, an opaque sprite reaches zero alpha in about 0.1 seconds.
+            float alpha = fullAlpha.a - fadeSpeed * Time.deltaTime;
+            fullAlpha = new Color(fullAlpha.r, fullAlpha.g, fullAlpha.b, alpha);
+            GetComponent<SpriteRenderer>().color = fullAlpha;
+            Debug.Log(fullAlpha);
+
+            if (fullAlpha.a <= 0f)
+            {
+                // The scene is loaded only after the alpha reaches zero, so the fade completes
+                // first.
+                SceneManager.LoadScene("Game Play Scene", LoadSceneMode.Single);
+            }
+        }
+
+    }
+}
