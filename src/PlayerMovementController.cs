@@ -66,8 +66,7 @@ public class PlayerMovementController : MonoBehaviour
 
     private void MoveChar()
     {
-        // Any horizontal value other than zero is taken as is; vertical input is kept only when
-        // negative, so it never moves the player upward.
+        // Any horizontal or vertical value other than zero is taken as is.
         if (Input.GetAxis("Horizontal") < 0)
         {
             inputX = Input.GetAxis("Horizontal");
@@ -83,6 +82,10 @@ public class PlayerMovementController : MonoBehaviour
         {
             inputY = Input.GetAxis("Vertical");
         }
+        else if (Input.GetAxis("Vertical") > 0)
+        {
+            inputY = Input.GetAxis("Vertical");
+        }
         else inputY = 0;
 
         // Axis values run from -1 to 1, so each component of velocity stays within ±2; an input of
@@ -92,7 +95,7 @@ public class PlayerMovementController : MonoBehaviour
 
     private void Fire()
     {
-
+        Instantiate(snotShot, shotPoint.transform.position, Quaternion.identity);
     }
     
     void FixedUpdate()
