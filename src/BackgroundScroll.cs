@@ -9,7 +9,6 @@ public class BackgroundScroll : MonoBehaviour
     private Material mat;
 
     // Start is called before the first frame update
-    // Start is called just before any of the Update methods is called the first time.
     private void Start()
     {
         quadRenderer = GetComponent<Renderer>();
@@ -21,7 +20,7 @@ public class BackgroundScroll : MonoBehaviour
     {
         // The offset keeps growing without wrapping; a wrapping texture repeats each whole unit,
         // so the scroll looks endless.
-        offset += (Time.deltaTime * scrollSpeed) / 1f;
+        offset += Time.deltaTime * scrollSpeed;
         mat.SetTextureOffset("_MainTex", new Vector2(0, offset));
     }
 }
