@@ -24,14 +24,14 @@ public class StartGameListener : MonoBehaviour
         // Once set, the fade continues each frame, even without further key presses.
         if (fadeOut)
         {
-            Color fullAlpha = GetComponent<SpriteRenderer>().color;
+            Color spriteColor = GetComponent<SpriteRenderer>().color;
             // With fadeSpeed 10, an opaque sprite reaches zero alpha in about 0.1 seconds.
-            float alpha = fullAlpha.a - fadeSpeed * Time.deltaTime;
-            fullAlpha = new Color(fullAlpha.r, fullAlpha.g, fullAlpha.b, alpha);
-            GetComponent<SpriteRenderer>().color = fullAlpha;
-            Debug.Log(fullAlpha);
+            float alpha = spriteColor.a - fadeSpeed * Time.deltaTime;
+            spriteColor = new Color(spriteColor.r, spriteColor.g, spriteColor.b, alpha);
+            GetComponent<SpriteRenderer>().color = spriteColor;
+            Debug.Log(spriteColor);
 
-            if (fullAlpha.a <= 0f)
+            if (spriteColor.a <= 0f)
             {
                 // The scene is loaded only after the alpha reaches zero, so the fade completes
                 // first.
